@@ -1,0 +1,110 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MelteRio.Controls.FButton;
+using Xunit;
+
+namespace MelteRio.Tests
+{
+    public class FButtonTests
+    {
+        // FButton is sealed: its protected handlers are raised as the control itself would.
+        private static void Raise(Control control, string handler, EventArgs e) {
+            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
+                .Invoke(control, new object[] { e });
+        }
+
+        private static Bitmap Paint(FButton button) {
+            var bitmap = new Bitmap(button.Width, button.Height);
+            using (var graphics = Graphics.FromImage(bitmap))
+                Raise(button, "OnPaint", new PaintEventArgs(graphics, button.ClientRectangle));
+            return bitmap;
+        }
+
+        [Fact]
+        public void OpenOnClickFoldsAndUnfoldsItsOpeningControls() {
+            var parent = new Panel();
+            var content = new Label();
+            var button = new FButton { OpenOnClick = true, OpeningControls = () => new Control[] { content } };
+            parent.Controls.AddRange(new Control[] { button, content });
+            var down = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+
+            Raise(button, "OnMouseDown", down);
+            Assert.False(button.Opened);
+            Assert.False(content.Visible);
+
+            Raise(button, "OnMouseDown", down);
+            Assert.True(button.Opened);
+            Assert.True(content.Visible);
+        }
+
+        [Fact]
+        public void AButtonThatIsNoButtonIgnoresTheClick() {
+            var content = new Label();
+            var button = new FButton { OpenOnClick = true, IsButton = false, OpeningControls = () => new Control[] { content } };
+
+            Raise(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+
+            Assert.True(button.Opened);
+            Assert.True(content.Visible);
+        }
+
+        [Fact]
+        public void IsProgressiveDisablesTheButtonAndPaintsTheSpinnerOverIt() {
+            var button = new FButton { Size = new Size(80, 40), BackColor = Color.White, Enabled = false };
+            var plain = Paint(button);
+
+            button.IsProgressive = true;
+            Assert.False(button.Enabled);
+            var progressive = Paint(button);
+            // The head of the ring stands straight above the centre.
+            Assert.NotEqual(Color.DimGray.ToArgb(), plain.GetPixel(40, 5).ToArgb());
+            Assert.Equal(Color.DimGray.ToArgb(), progressive.GetPixel(40, 5).ToArgb());
+
+            button.IsProgressive = false;
+            Assert.True(button.Enabled);
+        }
+
+        [Fact]
+        public void HasEditButtonRaisesTheInnerClickAsEditClick() {
+            var button = new FButton { Size = new Size(100, 40), HasEditButton = true };
+            var edit = button.Controls.OfType<FButton>().Single();
+            object sender = null;
+            button.EditClick += (s, e) => sender = s;
+
+            Raise(edit, "OnClick", EventArgs.Empty);
+
+            Assert.Same(edit, sender);
+            Assert.NotNull(edit.Image);
+            Assert.Equal(new Point(80, 20), edit.Location);
+
+            button.HasEditButton = false;
+            Assert.Empty(button.Controls.OfType<FButton>());
+            Assert.True(edit.IsDisposed);
+        }
+
+        [Fact]
+        public void HasCheckBoxRaisesCheckedChangedAndReadsTheBox() {
+            var button = new FButton { Checked = true, HasCheckBox = true };
+            var box = button.Controls.OfType<CheckBox>().Single();
+            int changes = 0;
+            button.CheckedChanged += (s, e) => changes++;
+
+            Assert.False(button.Checked);
+            box.Checked = true;
+            Assert.Equal(1, changes);
+            Assert.True(button.Checked);
+
+            button.Checked = false;
+            Assert.False(box.Checked);
+            Assert.Equal(2, changes);
+
+            button.HasCheckBox = false;
+            Assert.Empty(button.Controls.OfType<CheckBox>());
+            button.Checked = true;
+            Assert.True(button.Checked);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using MelteRio.Market;
+using Xunit;
+
+namespace MelteRio.Tests
+{
+    public class UpdateCheckerTests
+    {
+        [Theory]
+        [InlineData("2.0.0.0", "1.9.9.9", true)]
+        [InlineData("1.3.0.0", "1.2.9.9", true)]
+        [InlineData("1.2.4.0", "1.2.3.9", true)]
+        [InlineData("1.2.3.5", "1.2.3.4", true)]
+        [InlineData("1.2.3.4", "1.2.3.4", false)]
+        [InlineData("1.2.3.3", "1.2.3.4", false)]
+        [InlineData("1.2.2.9", "1.2.3.0", false)]
+        [InlineData("1.1.9.9", "1.2.0.0", false)]
+        [InlineData("0.9.9.9", "1.0.0.0", false)]
+        public void IsNewVersionComparesPartByPart(string proposed, string owner, bool expected) {
+            Assert.Equal(expected, UpdateChecker.IsNewVersion(proposed, Version.Parse(owner)));
+        }
+    }
+}
