@@ -52,6 +52,28 @@ namespace MelteRio.Tests
         }
 
         [Fact]
+        public void AnyLightChannelMakesTheClickColourDarker() {
+            var button = new FButton { Size = new Size(80, 40), BackColor = Color.FromArgb(30, 30, 200) };
+
+            Raise(button, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+
+            Assert.Equal(Color.FromArgb(0, 0, 160).ToArgb(), Paint(button).GetPixel(40, 20).ToArgb());
+        }
+
+        [Fact]
+        public void ABottomRightImageKeepsItsWidthFromTheRightEdge() {
+            var image = new Bitmap(30, 10);
+            using (var graphics = Graphics.FromImage(image))
+                graphics.Clear(Color.Red);
+            var button = new FButton { Size = new Size(100, 40), Image = image, ImageAlign = ContentAlignment.BottomRight };
+
+            var painted = Paint(button);
+
+            Assert.Equal(Color.Red.ToArgb(), painted.GetPixel(100 - 4 - 30, 40 - 4 - 10).ToArgb());
+            Assert.NotEqual(Color.Red.ToArgb(), painted.GetPixel(100 - 4 - 30 - 1, 40 - 4 - 10).ToArgb());
+        }
+
+        [Fact]
         public void IsProgressiveDisablesTheButtonAndPaintsTheSpinnerOverIt() {
             var button = new FButton { Size = new Size(80, 40), BackColor = Color.White, Enabled = false };
             var plain = Paint(button);

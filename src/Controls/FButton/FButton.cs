@@ -345,7 +345,7 @@ namespace MelteRio.Controls.FButton
 		{			
 			// Channels above 120 count as a light background, which gets a black icon. Otherwise
 			// the icon is white, e.g. (30,30,30) gives white.
-			if (BackColor.R > 120 || BackColor.G > 120 || BackColor.G > 120)
+			if (BackColor.R > 120 || BackColor.G > 120 || BackColor.B > 120)
 				iconColor = Color.Black;
 			else
 				iconColor = Color.White;
@@ -360,7 +360,7 @@ namespace MelteRio.Controls.FButton
 		private void SetClickAndInColor()
 		{
 			// Without "(byte)" returns int!
-			if (BackColor.R > 120 || BackColor.G > 120 || BackColor.G > 120)
+			if (BackColor.R > 120 || BackColor.G > 120 || BackColor.B > 120)
 			{
 				clickColor = Color.FromArgb(	(byte)Math.Max(BackColor.R - 40, 0),
 												(byte)Math.Max(BackColor.G - 40, 0),
@@ -662,7 +662,7 @@ namespace MelteRio.Controls.FButton
 					imageCoord = new Point(Width/2-image.Width/2, Height - image.Height - 4);
 				break;
 				case(ContentAlignment.BottomRight):
-					imageCoord = new Point(Width + WidthIcon- image.Height - 4, Height - image.Height - 4);
+					imageCoord = new Point(Width + WidthIcon- image.Width - 4, Height - image.Height - 4);
 				break;
 				default:break;
 			}
