@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 
 namespace MelteRio.Market
@@ -11,6 +12,11 @@ namespace MelteRio.Market
     public class MelteRioApplication
     {
         public static string FilePath { get; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MelteRio", "FSIapps.xml");
+        /// <summary>
+        /// The catalogue's address: the host program's appSettings key MelteRioAppsUrl, else the
+        /// products' own site.
+        /// </summary>
+        public static string CatalogUrl { get; } = ConfigurationManager.AppSettings["MelteRioAppsUrl"] ?? "https://downloads.example/download/FSIapps.xml";
 
         public string Name { get; set; }
         public string Info { get; set; }

@@ -35,7 +35,7 @@ namespace MelteRio.Market
                 // DownloadFile does not create folders, so the folder must exist first.
                 var calbetorDir = new DirectoryInfo(Path.GetDirectoryName(this.filePath));
                 if (!calbetorDir.Exists) calbetorDir.Create();
-                using (var wc = new WebClient()) wc.DownloadFile("https://downloads.example/download/FSIapps.xml", this.filePath);
+                using (var wc = new WebClient()) wc.DownloadFile(MelteRioApplication.CatalogUrl, this.filePath);
                 if (File.Exists(this.filePath)) {
                     LoadAppsFromFile();
                     this.pnNoConnect.Visible = false;

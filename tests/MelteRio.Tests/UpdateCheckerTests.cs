@@ -19,5 +19,25 @@ namespace MelteRio.Tests
         public void IsNewVersionComparesPartByPart(string proposed, string owner, bool expected) {
             Assert.Equal(expected, UpdateChecker.IsNewVersion(proposed, Version.Parse(owner)));
         }
+
+        [Fact]
+        public void GetNewVersionReturnsTheOwnersEntryOnlyWhenItIsNewer() {
+            using (var server = new CatalogServer()) {
+                server.Serve(Catalog.Apps());
+
+                var entry = UpdateChecker.GetNewVersion(Catalog.Owner, new Version(1, 0, 0, 0));
+                Assert.Equal(Catalog.Owner, entry.Name);
+                Assert.Equal("2.0.0.0", entry.Version);
+
+                Assert.Null(UpdateChecker.GetNewVersion(Catalog.Owner, new Version(2, 0, 0, 0)));
+                Assert.Null(UpdateChecker.GetNewVersion("Unknown", new Version(1, 0, 0, 0)));
+            }
+        }
+
+        [Fact]
+        public void GetNewVersionIsNullWhenNothingListens() {
+            using (new CatalogServer())
+                Assert.Null(UpdateChecker.GetNewVersion(Catalog.Owner, new Version(1, 0, 0, 0)));
+        }
     }
 }
