@@ -32,10 +32,11 @@ namespace MelteRio.Market
 
         private void LoadApps() {
             try {
-                // DownloadFile does not create folders, so the folder must exist first.
+                // WriteAllBytes does not create folders, so the folder must exist first. The cached
+                // file is written only once the download has succeeded.
                 var calbetorDir = new DirectoryInfo(Path.GetDirectoryName(this.filePath));
                 if (!calbetorDir.Exists) calbetorDir.Create();
-                using (var wc = new WebClient()) wc.DownloadFile(MelteRioApplication.CatalogUrl, this.filePath);
+                using (var wc = new WebClient()) File.WriteAllBytes(this.filePath, wc.DownloadData(MelteRioApplication.CatalogUrl));
                 if (File.Exists(this.filePath)) {
                     LoadAppsFromFile();
                     this.pnNoConnect.Visible = false;

@@ -18,7 +18,7 @@ namespace MelteRio.Market
             try {
                 var calbetorDir = new DirectoryInfo(Path.GetDirectoryName(MelteRioApplication.FilePath));
                 if (!calbetorDir.Exists) calbetorDir.Create();
-                using (var wc = new WebClient()) wc.DownloadFile(MelteRioApplication.CatalogUrl, MelteRioApplication.FilePath);
+                using (var wc = new WebClient()) File.WriteAllBytes(MelteRioApplication.FilePath, wc.DownloadData(MelteRioApplication.CatalogUrl));
                 if (File.Exists(MelteRioApplication.FilePath)) {
                     var serializer = new XmlSerializer(typeof(List<MelteRioApplication>));
                     using (TextReader reader = new StreamReader(MelteRioApplication.FilePath)) {
