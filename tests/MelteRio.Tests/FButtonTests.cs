@@ -1,21 +1,15 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MelteRio.Controls.FButton;
 using Xunit;
+using static MelteRio.Tests.ControlHandlers;
 
 namespace MelteRio.Tests
 {
     public class FButtonTests
     {
-        // FButton is sealed: its protected handlers are raised as the control itself would.
-        private static void Raise(Control control, string handler, EventArgs e) {
-            typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null)
-                .Invoke(control, new object[] { e });
-        }
-
         private static Bitmap Paint(FButton button) {
             var bitmap = new Bitmap(button.Width, button.Height);
             using (var graphics = Graphics.FromImage(bitmap))

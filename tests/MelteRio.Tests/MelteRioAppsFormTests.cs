@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using MelteRio.Market;
@@ -48,11 +47,11 @@ namespace MelteRio.Tests
             Find<Panel>(form, "pnApps").Controls.Cast<AppRowControl>().OrderBy(row => row.Top).ToList();
 
         private static void Hover(Control row) {
-            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(row, new object[] { EventArgs.Empty });
+            ControlHandlers.Raise(row, "OnMouseEnter", EventArgs.Empty);
         }
 
         private static void Refresh(Form form) {
-            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Find<Button>(form, "btUpdate"), new object[] { EventArgs.Empty });
+            ControlHandlers.Raise(Find<Button>(form, "btUpdate"), "OnClick", EventArgs.Empty);
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using MelteRio.Controls;
 using MelteRio.UI;
@@ -29,8 +28,7 @@ namespace MelteRio.Tests
         [InlineData(Keys.Escape, DialogResult.Cancel)]
         public void EnterAndEscapeCloseTheMessage(Keys key, DialogResult expected) {
             using (var form = new SimpleMessageForm("Файл сохранён")) {
-                form.Shown += (s, e) => typeof(Form).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(form, new object[] { new KeyEventArgs(key) });
+                form.Shown += (s, e) => ControlHandlers.Raise(form, "OnKeyDown", new KeyEventArgs(key));
 
                 Assert.Equal(expected, form.ShowDialog());
             }
