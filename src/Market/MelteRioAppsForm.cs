@@ -43,13 +43,17 @@ namespace MelteRio.Market
                 }
             }
             catch (WebException) {
-                if (File.Exists(this.filePath)) {
-                    LoadAppsFromFile();
-                    this.lbNoConnect.Text = "Не удалось установить соединение.\nДанные могли устареть";
+                // An unreadable cached file is reported as other errors are, and the retry button stays.
+                try {
+                    if (File.Exists(this.filePath)) {
+                        LoadAppsFromFile();
+                        this.lbNoConnect.Text = "Не удалось установить соединение.\nДанные могли устареть";
+                    }
+                    else
+                        this.lbNoConnect.Text = "Не удалось установить соединение.\nПроверьте подключение к интернету и повторите попытку";
+                    this.pnNoConnect.Visible = true;
                 }
-                else
-                    this.lbNoConnect.Text = "Не удалось установить соединение.\nПроверьте подключение к интернету и повторите попытку";
-                this.pnNoConnect.Visible = true;
+                catch (Exception ex) { MessageService.Error(ex, true); }
             }
             catch (Exception ex) { MessageService.Error(ex, true); }
         }

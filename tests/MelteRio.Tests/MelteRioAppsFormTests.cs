@@ -115,6 +115,18 @@ namespace MelteRio.Tests
         }
 
         [Fact]
+        public void OfflineAnUnreadableCacheIsReportedAndRefreshStaysOffered() {
+            Directory.CreateDirectory(Path.GetDirectoryName(MelteRioApplication.FilePath));
+            File.WriteAllText(MelteRioApplication.FilePath, "<ArrayOfMelteRioApplication>");
+
+            var form = this.Open();
+
+            Assert.Contains("InvalidOperationException", Assert.Single(this.errors));
+            Assert.Empty(Rows(form));
+            Assert.True(Find<TableLayoutPanel>(form, "pnNoConnect").Visible);
+        }
+
+        [Fact]
         public void OfflineWithoutCacheAsksToCheckTheConnectionAndRefreshLoadsOnce() {
             var form = this.Open();
 
