@@ -65,6 +65,7 @@ namespace MelteRio.UI
 
 			bitmapCopy.UnlockBits(bitmapData);
 			bitmapDest.UnlockBits(bitmapDataDest);
+			bitmapCopy.Dispose();
 
 			return bitmapDest;
 		}
@@ -113,6 +114,7 @@ namespace MelteRio.UI
 
 			bitmapCopy.UnlockBits(bitmapData);
 			bitmapDest.UnlockBits(bitmapDataDest);
+			bitmapCopy.Dispose();
 
 			return bitmapDest;
 		}
@@ -169,12 +171,11 @@ namespace MelteRio.UI
 		public static Image Base64ToImage(this string base64String)
 		{
 			var imageBytes = Convert.FromBase64String(base64String);
-			using (var memoryStream = new MemoryStream(imageBytes, 0, imageBytes.Length))
-			{
+			// The stream is left open: GDI+ reads from it for the whole lifetime of the image.
+			var memoryStream = new MemoryStream(imageBytes, 0, imageBytes.Length);
 
-				memoryStream.Write(imageBytes, 0, imageBytes.Length);
-				return Image.FromStream(memoryStream, true);
-			}
+			memoryStream.Write(imageBytes, 0, imageBytes.Length);
+			return Image.FromStream(memoryStream, true);
 		}
 
 		/// <summary>
@@ -211,21 +212,24 @@ namespace MelteRio.UI
 			byte* source1 = (byte*)bitmapData3.Scan0;
 			byte* source2 = (byte*)bitmapData2.Scan0;
 
-			//последний пиксель последней строки
-			//по этому указателю мы определим необходимость обработки очередной линии
-			byte* stop = dest + bitmapData1.Stride * bitmapData1.Height;
-
-			// Stops while fewer than 3 bytes remain, so every write stays inside the destination
-			// buffer.
-			while (dest + 2 < stop)
+			// Each bitmap's rows are Stride bytes apart, and the strides of the three may differ,
+			// so every pointer skips its own padding at the end of a row.
+			for (int row = 0; row < rect.Height; row++)
 			{
-				//alphablend
-				*dest = (byte)((((*source1) * (255 - s)) / 255) + (((*source2) * s) / 255));
-				dest[1] = (byte)(((source1[1] * (255 - s)) / 255) + ((source2[1] * s) / 255));
-				dest[2] = (byte)(((source1[2] * (255 - s)) / 255) + ((source2[2] * s) / 255));
+				for (int column = 0; column < rect.Width; column++)
+				{
+					//alphablend
+					*dest = (byte)((((*source1) * (255 - s)) / 255) + (((*source2) * s) / 255));
+					dest[1] = (byte)(((source1[1] * (255 - s)) / 255) + ((source2[1] * s) / 255));
+					dest[2] = (byte)(((source1[2] * (255 - s)) / 255) + ((source2[2] * s) / 255));
 
-				//переходим к следующему пикселу
-				dest += 3; source1 += 3; source2 += 3;
+					//переходим к следующему пикселу
+					dest += 3; source1 += 3; source2 += 3;
+				}
+
+				dest += bitmapData1.Stride - rect.Width * 3;
+				source1 += bitmapData3.Stride - rect.Width * 3;
+				source2 += bitmapData2.Stride - rect.Width * 3;
 			}
 			z.UnlockBits(bitmapData1);
 			x.UnlockBits(bitmapData3);
