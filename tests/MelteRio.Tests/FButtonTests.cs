@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -43,6 +44,24 @@ namespace MelteRio.Tests
 
             Assert.True(button.Opened);
             Assert.True(content.Visible);
+        }
+
+        [Fact]
+        public void MouseEventsReachTheirSubscribers() {
+            var button = new FButton();
+            var raised = new List<string>();
+            button.MouseEnter += (s, e) => raised.Add("Enter");
+            button.MouseDown += (s, e) => raised.Add("Down");
+            button.MouseUp += (s, e) => raised.Add("Up");
+            button.MouseLeave += (s, e) => raised.Add("Leave");
+            var down = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+
+            Raise(button, "OnMouseEnter", EventArgs.Empty);
+            Raise(button, "OnMouseDown", down);
+            Raise(button, "OnMouseUp", down);
+            Raise(button, "OnMouseLeave", EventArgs.Empty);
+
+            Assert.Equal(new[] { "Enter", "Down", "Up", "Leave" }, raised);
         }
 
         [Fact]

@@ -769,6 +769,7 @@ namespace MelteRio.Controls.FButton
 		// При наведении курсором:
 		protected override void OnMouseEnter(EventArgs e)
 		{
+			base.OnMouseEnter(e);
 			// Hover shading and the edit button apply only to clickable, enabled buttons.
 			if (IsButton && Enabled)
 			{
@@ -787,6 +788,7 @@ namespace MelteRio.Controls.FButton
 		
 		protected override void OnMouseLeave(EventArgs e)
 		{
+			base.OnMouseLeave(e);
 			if (IsButton && Enabled)
 			{
 				mouseState = MouseStateEnum.Out;
@@ -803,6 +805,7 @@ namespace MelteRio.Controls.FButton
 		
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
+			base.OnMouseDown(e);
 			// Takes focus even when the button is not clickable or is disabled.
 			Select();
 			if (IsButton && Enabled)
@@ -835,6 +838,7 @@ namespace MelteRio.Controls.FButton
 		
 		protected override void OnMouseUp(MouseEventArgs e)
 		{
+			base.OnMouseUp(e);
 			if (IsButton && Enabled)
 			{
 				// Mouse up returns to hover shading, because the cursor is still over the button.
