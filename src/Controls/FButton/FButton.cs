@@ -324,6 +324,7 @@ namespace MelteRio.Controls.FButton
 					return;
                 }
 				_checked = value;
+				Invalidate();
             }
         }
 
@@ -542,7 +543,7 @@ namespace MelteRio.Controls.FButton
 					if (image == null)
 						textCoord = new Point(WidthIcon + 4, 4);
 					else if(ImageAlign == ContentAlignment.TopLeft)
-						textCoord = new Point(4 + imageSize.Width + 4, (4 + (imageSize.Height/2 - textSize.Height/2)) -2);
+						textCoord = new Point(WidthIcon + 4 + imageSize.Width + 4, (4 + (imageSize.Height/2 - textSize.Height/2)) -2);
 					else
 						textCoord = new Point(WidthIcon + 4, 4);
 				break;
