@@ -19,6 +19,7 @@ namespace MelteRio.Controls
             var hdc = GetDC(IntPtr.Zero);
             DesktopScreen.Width = GetDeviceCaps(hdc, DESKTOPHORZRES);
             DesktopScreen.Height = GetDeviceCaps(hdc, DESKTOPVERTRES);
+            ReleaseDC(IntPtr.Zero, hdc);
         }
 
 
@@ -27,6 +28,9 @@ namespace MelteRio.Controls
 
         [DllImport("user32.dll")]
         static extern IntPtr GetDC(IntPtr hWnd);
+
+        [DllImport("user32.dll")]
+        static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
         [DllImport("gdi32.dll")]
         static extern int GetDeviceCaps(IntPtr hdc, int nIndex);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Net;
@@ -62,8 +63,12 @@ namespace MelteRio.Market
             var serializer = new XmlSerializer(typeof(List<MelteRioApplication>));
             using (TextReader reader = new StreamReader(this.filePath))
                 this.apps = (List<MelteRioApplication>)serializer.Deserialize(reader);
-            // Rows are rebuilt on every load, so a retry does not duplicate them.
+            // Rows are rebuilt on every load, so a retry does not duplicate them. The old rows are
+            // disposed, as removing them does not release their handles and images.
+            var oldRows = this.pnApps.Controls.Cast<Control>().ToList();
             this.pnApps.Controls.Clear();
+            foreach (var oldRow in oldRows)
+                oldRow.Dispose();
 
             // With Dock Top, each BringToFront places the new row below the earlier ones. The
             // owner row therefore comes first and the rest follow catalog order. Only the first

@@ -1,11 +1,11 @@
 /*
- * Stand-in, not Windows: the four Win32 functions that MelteRio calls through DllImport, for
+ * Stand-in, not Windows: the five Win32 functions that MelteRio calls through DllImport, for
  * Mono on Linux, where Kernel32.dll, User32.dll and gdi32.dll do not exist. MelteRio.dll.config
  * maps those names here; the build compiles this file and copies both beside MelteRio.dll.
  *
  * LoadLibrary and LoadIcon (SimpleMessageForm.LoadImage) give a blank 32x32 icon made by
- * libgdiplus for any icon number, in place of the shell's icons. GetDC and GetDeviceCaps
- * (DesktopScreen) answer with the size of the X display the program runs on.
+ * libgdiplus for any icon number, in place of the shell's icons. GetDC, GetDeviceCaps and
+ * ReleaseDC (DesktopScreen) open, measure and close the X display the program runs on.
  */
 #include <stdint.h>
 #include <X11/Xlib.h>
@@ -70,4 +70,13 @@ int GetDeviceCaps(void *hdc, int nIndex)
 	default:
 		return 0;
 	}
+}
+
+int ReleaseDC(void *hWnd, void *hdc)
+{
+	(void)hWnd;
+	if (hdc == NULL)
+		return 0;
+	XCloseDisplay(hdc);
+	return 1;
 }

@@ -116,13 +116,14 @@ namespace MelteRio.Controls.PanelPageControl {
         return;
       }
 
-      selectingPanel.BringToFront();
+      // A null panel clears the selection: the current page is removed and none is added.
+      selectingPanel?.BringToFront();
       // Only one page is a child at a time: the old page is removed before the new one is added
       // and docked to fill.
       this.Controls.Remove(selectedPanel);
       selectedPanel = selectingPanel;
       this.Controls.Add(selectedPanel);
-      if (selectedPanel.Dock != DockStyle.Fill) {
+      if (selectedPanel != null && selectedPanel.Dock != DockStyle.Fill) {
         selectedPanel.Dock = DockStyle.Fill;
       }
       SelectionChanged(this, EventArgs.Empty);
@@ -144,10 +145,10 @@ namespace MelteRio.Controls.PanelPageControl {
 
     /// <see cref="Control.Dispose(bool)"/>
     protected override void Dispose(bool disposing) {
-      // Each page is disposed here because unselected pages are not children and base disposal
-      // would not reach them; failures are swallowed so base disposal still runs.
+      // Each page is disposed here, on Dispose() only, because unselected pages are not children
+      // and base disposal would not reach them; failures are swallowed so base disposal still runs.
       try {
-        if (PanelPages != null) {
+        if (disposing && PanelPages != null) {
           foreach (Panel panel in PanelPages) {
             panel.Dispose();
           }
