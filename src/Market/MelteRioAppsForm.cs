@@ -35,8 +35,8 @@ namespace MelteRio.Market
             try {
                 // WriteAllBytes does not create folders, so the folder must exist first. The cached
                 // file is written only once the download has succeeded.
-                var calbetorDir = new DirectoryInfo(Path.GetDirectoryName(this.filePath));
-                if (!calbetorDir.Exists) calbetorDir.Create();
+                var catalogDir = new DirectoryInfo(Path.GetDirectoryName(this.filePath));
+                if (!catalogDir.Exists) catalogDir.Create();
                 using (var wc = new WebClient()) File.WriteAllBytes(this.filePath, wc.DownloadData(MelteRioApplication.CatalogUrl));
                 if (File.Exists(this.filePath)) {
                     LoadAppsFromFile();

@@ -16,8 +16,8 @@ namespace MelteRio.Market
         /// </summary>
         public static MelteRioApplication GetNewVersion(string productName, Version productVersion) {
             try {
-                var calbetorDir = new DirectoryInfo(Path.GetDirectoryName(MelteRioApplication.FilePath));
-                if (!calbetorDir.Exists) calbetorDir.Create();
+                var catalogDir = new DirectoryInfo(Path.GetDirectoryName(MelteRioApplication.FilePath));
+                if (!catalogDir.Exists) catalogDir.Create();
                 using (var wc = new WebClient()) File.WriteAllBytes(MelteRioApplication.FilePath, wc.DownloadData(MelteRioApplication.CatalogUrl));
                 if (File.Exists(MelteRioApplication.FilePath)) {
                     var serializer = new XmlSerializer(typeof(List<MelteRioApplication>));
