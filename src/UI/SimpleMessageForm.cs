@@ -59,8 +59,7 @@ namespace MelteRio.UI
 					ic = LoadIcon(imageResHandle, 81);
 					break;
 			}
-			Icon ious = Icon.FromHandle(ic);
-			pbIcon.Image = ious.ToBitmap();
+			pbIcon.Image = Icon.FromHandle(ic).ToBitmap();
 		}
 
 		/// <summary>
