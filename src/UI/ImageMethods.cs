@@ -129,8 +129,8 @@ namespace MelteRio.UI
 		{
 			// Height follows the aspect ratio and is truncated. For example, 400x300 resized to
 			// width 100 gives 75. A zero height makes the Bitmap constructor throw.
-			double temp = (double)width / image.Width;
-			int height = (int)(image.Height * temp);
+			double scale = (double)width / image.Width;
+			int height = (int)(image.Height * scale);
 
 			Rectangle destRect = new Rectangle(0, 0, width, height);
 			Bitmap result = new Bitmap(width, height);
@@ -204,13 +204,13 @@ namespace MelteRio.UI
 			var z = new Bitmap(rect.Width, rect.Height, PixelFormat.Format24bppRgb);
 
 			//блокируем биты всех исходных изображений, дабы добиться более высокой скорости
-			BitmapData bitmapData1 = z.LockBits(rect, ImageLockMode.WriteOnly, z.PixelFormat);
-			BitmapData bitmapData3 = x.LockBits(rect, ImageLockMode.ReadOnly, x.PixelFormat);
-			BitmapData bitmapData2 = y.LockBits(rect, ImageLockMode.ReadOnly, y.PixelFormat);
+			BitmapData destData = z.LockBits(rect, ImageLockMode.WriteOnly, z.PixelFormat);
+			BitmapData sourceData1 = x.LockBits(rect, ImageLockMode.ReadOnly, x.PixelFormat);
+			BitmapData sourceData2 = y.LockBits(rect, ImageLockMode.ReadOnly, y.PixelFormat);
 
-			byte* dest = (byte*)bitmapData1.Scan0;
-			byte* source1 = (byte*)bitmapData3.Scan0;
-			byte* source2 = (byte*)bitmapData2.Scan0;
+			byte* dest = (byte*)destData.Scan0;
+			byte* source1 = (byte*)sourceData1.Scan0;
+			byte* source2 = (byte*)sourceData2.Scan0;
 
 			// Each bitmap's rows are Stride bytes apart, and the strides of the three may differ,
 			// so every pointer skips its own padding at the end of a row.
@@ -227,13 +227,13 @@ namespace MelteRio.UI
 					dest += 3; source1 += 3; source2 += 3;
 				}
 
-				dest += bitmapData1.Stride - rect.Width * 3;
-				source1 += bitmapData3.Stride - rect.Width * 3;
-				source2 += bitmapData2.Stride - rect.Width * 3;
+				dest += destData.Stride - rect.Width * 3;
+				source1 += sourceData1.Stride - rect.Width * 3;
+				source2 += sourceData2.Stride - rect.Width * 3;
 			}
-			z.UnlockBits(bitmapData1);
-			x.UnlockBits(bitmapData3);
-			y.UnlockBits(bitmapData2);
+			z.UnlockBits(destData);
+			x.UnlockBits(sourceData1);
+			y.UnlockBits(sourceData2);
 			return z;
 		}
 	}
