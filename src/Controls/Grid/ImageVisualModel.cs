@@ -13,8 +13,7 @@ namespace MelteRio.Controls.Grid
 		/// </summary>
 		public ImageVisualModel(Color borderColor)
 		{
-			RectangleBorder border;
-			this.Border = this.FocusBorder = this.SelectionBorder = border = new RectangleBorder(new Border(borderColor, 1),new Border(borderColor, 1));
+			this.Border = this.FocusBorder = this.SelectionBorder = new RectangleBorder(new Border(borderColor, 1),new Border(borderColor, 1));
 		}
 		
 		/// <summary>
