@@ -15,10 +15,9 @@ namespace MelteRio.Market
         private readonly string ownerProductName;
         private readonly Version ownerVersion;
         /// <summary>
-        /// This is the same path as MelteRioApplication.FilePath. The form and UpdateChecker
-        /// overwrite and read one shared cached file.
+        /// The form and UpdateChecker overwrite and read one shared cached file.
         /// </summary>
-        private readonly string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MelteRio", "FSIapps.xml");
+        private readonly string filePath = MelteRioApplication.FilePath;
 
         private List<MelteRioApplication> apps;
 
