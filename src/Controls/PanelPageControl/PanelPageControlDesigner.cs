@@ -58,16 +58,16 @@ namespace MelteRio.Controls.PanelPageControl {
       // The editor is reached from the property grid, where the instance is the control, or from
       // the smart-tag menu, where the instance is the action list; both cases resolve to the
       // control.
-      PanelPageControl panelpage = context.Instance as PanelPageControl;
-      if (panelpage == null) {
+      PanelPageControl pageControl = context.Instance as PanelPageControl;
+      if (pageControl == null) {
         PanelPageControlActionList actionList = context.Instance as PanelPageControlActionList;
         if (actionList != null) {
-          panelpage = actionList.Component as PanelPageControl;
+          pageControl = actionList.Component as PanelPageControl;
         }
       }
 
-      if (panelpage != null && panelpage.PanelPages != null) {
-        foreach (Panel panel in panelpage.PanelPages) {
+      if (pageControl != null && pageControl.PanelPages != null) {
+        foreach (Panel panel in pageControl.PanelPages) {
           // Nodes are labelled by panel Name, so two pages with the same name show identical
           // labels but still select distinct panels.
           selector.AddNode(panel.Name, panel, null);
